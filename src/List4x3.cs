@@ -10,6 +10,15 @@ public class List4x3 : MonoBehaviour {
 	public Texture[] BlackAndWhite;
 	
 	public Texture[] getTextureList(string name) {					
-		return null;
+		switch (name) {
+			case "Landscapes":
+				return Landscapes;
+			case "Animals":
+				return Animals;
+			case "BlackAndWhite":
+				return BlackAndWhite;
+			default:
+				return null;
+		}
 	}	
 }
