@@ -49,7 +49,7 @@ public static class Commands
 
 	public static void Wait(float seconds)
 	{
-		for (float t = 0; t < seconds - 1e-4f; t += Engine.frameTime)
+		for (int frame = (int)Math.Round(seconds / Engine.frameTime); frame > 0; frame--)
 			Engine.Frame();
 	}
 
