@@ -151,8 +151,7 @@ public class GameTests
 	[Fact]
 	public void SoundOffIsSavedAndTheGameAndMenuMusicFollowIt()
 	{
-		string prefs = System.IO.Path.GetTempFileName();
-		System.IO.File.Delete(prefs);
+		string prefs = Play.NewSettingsFile();
 		Play.Start(prefs: prefs);
 		Play.ToGame();
 		Play.Tap("Sound");

@@ -11,11 +11,20 @@ using Xunit;
 static class Play
 {
 	public static StringWriter heard;
+	static readonly string settings = Path.Combine(AppContext.BaseDirectory, "settings");
+
+	static Play()
+	{
+		if (Directory.Exists(settings))
+			Directory.Delete(settings, true);
+	}
+
+	public static string NewSettingsFile() => Path.Combine(settings, Guid.NewGuid() + ".json");
 
 	// A fresh start of the example, with its own saved settings unless a file is given.
 	public static void Start(string language = "en_US.UTF-8", string prefs = null)
 	{
-		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", prefs ?? Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json"));
+		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", prefs ?? NewSettingsFile());
 		Environment.SetEnvironmentVariable("LANG", language);
 		MusicManager.instance = null;
 		Engine.output = TextWriter.Null;
