@@ -69,9 +69,8 @@ public class CategoryLoader : MonoBehaviour {
 					json.serialized = jsn;
 
 					
-					// SortedList.Add throws on a duplicate name, so the server must send unique
-					// category names.
-					categoryImagesUrl.Add(json.ToString("Name"),json.ToString("Image"));
+					// A duplicate category name keeps the last image sent.
+					categoryImagesUrl[json.ToString("Name")] = json.ToString("Image");
 				}
 			}
 			
@@ -101,12 +100,14 @@ public class CategoryLoader : MonoBehaviour {
 		WWW www = new WWW(categoryImagesUrl.GetByIndex(categoryImagesUrl.Count - 1).ToString());
 			
 		// Busy-waits on the download and blocks the frame until the image arrives or an error
-		// appears.
-		while(!www.isDone)
+		// appears; a failed image drops its tile and its entry.
+		while(!www.isDone || www.error != null)
 		{
 			if(www.error != null)
 			{ 
 				connecting.text = Strings.getKey(Application.systemLanguage,"Error");
+				Destroy(newImage);
+				categoryImagesUrl.RemoveAt(categoryImagesUrl.Count - 1);
 				return;
 			}
 		}

@@ -15,7 +15,7 @@ public class LoseMenuButton : MonoBehaviour {
 			}
 		}
 		
-		if(guiText.HitTest(Input.mousePosition) && guiText.gameObject.activeInHierarchy)
+		if(Input.GetButtonDown("Fire1") && guiText.HitTest(Input.mousePosition) && guiText.gameObject.activeInHierarchy)
 		{ 
 			Next();
 		}

@@ -101,11 +101,13 @@ public class OnlinePuzzleChooser : MonoBehaviour {
 			
 		WWW www = new WWW(imagesUrl.GetByIndex(imagesUrl.Count - 1).ToString());
 			
-		while(!www.isDone)
+		while(!www.isDone || www.error != null)
 		{
 			if(www.error != null)
 			{ 
 				connecting.text = Strings.getKey(Application.systemLanguage,"Error");
+				Destroy(newImage);
+				imagesUrl.RemoveAt(imagesUrl.Count - 1);
 				return;
 			}
 		}
@@ -165,8 +167,8 @@ public class OnlinePuzzleChooser : MonoBehaviour {
 					json.serialized = jsn;
 
 					
-					// Duplicate picture names from the server make this Add throw.
-					imagesUrl.Add(json.ToString("Name"),json.ToString("Image"));
+					// A duplicate picture name keeps the last image sent.
+					imagesUrl[json.ToString("Name")] = json.ToString("Image");
 				}
 			}
 			

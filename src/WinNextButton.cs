@@ -12,7 +12,7 @@ public class WinNextButton : MonoBehaviour {
 			}
 		}
 			
-		if(((GUIElement)guiText).HitTest(Input.mousePosition) && guiText.gameObject.activeInHierarchy)
+		if(Input.GetButtonDown("Fire1") && ((GUIElement)guiText).HitTest(Input.mousePosition) && guiText.gameObject.activeInHierarchy)
 		{
 			Next();
 		}

@@ -68,7 +68,14 @@ public class GameTests
 	{
 		Play.Start();
 		Play.ToGame();
-		Play.Win();
+		Play.Tap("Start");
+		Play.AllHomeBut8();
+		Play.Tap("8");
+		// While the last tile slides, a tap on the empty screen where Next will show.
+		Play.TapScreen(0.5f, 0.1f);
+		Play.Wait(0.5f);
+		Assert.Equal("Game", Play.Level);
+		Assert.NotNull(GameObject.Find("WinMenu"));
 		Play.Tap("Next");
 		Assert.Equal("MenuPuzzleType", Play.Level);
 		Assert.Equal("1", PlayerPrefs.GetString("AnimalsxNORMALxNORMALxSMALLxCat", "0"));
@@ -107,6 +114,8 @@ public class GameTests
 		Play.ToGame("Time attack", "Hard");
 		Assert.Equal("01:30", Text("TimeAttackClock"));
 		Play.Tap("Start");
+		// A tap on the empty screen where Menu will show.
+		Play.TapScreen(0.5f, 0.1f);
 		Play.Wait(90.5f);
 		Assert.Equal("00:00", Text("TimeAttackClock"));
 		Assert.Null(GameObject.Find("LoseMenu"));

@@ -6,10 +6,12 @@ using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 
-// Each test starts the picture server stand-in on a free port and points the game's address at it.
+// Each test starts the picture server stand-in on a free port, on its own copy of the pictures, and
+// points the game's address at it.
 public class OnlineTests : IDisposable
 {
 	readonly HttpListener server;
+	readonly string pictures = Path.Combine(AppContext.BaseDirectory, "served", Guid.NewGuid().ToString());
 
 	public OnlineTests()
 	{
@@ -17,7 +19,14 @@ public class OnlineTests : IDisposable
 		probe.Start();
 		int port = ((IPEndPoint)probe.LocalEndpoint).Port;
 		probe.Stop();
-		server = PictureServer.Start(port, Path.Combine(AppContext.BaseDirectory, "pictures"));
+		string given = Path.Combine(AppContext.BaseDirectory, "pictures");
+		foreach (string file in Directory.GetFiles(given, "*", SearchOption.AllDirectories))
+		{
+			string copy = Path.Combine(pictures, Path.GetRelativePath(given, file));
+			Directory.CreateDirectory(Path.GetDirectoryName(copy));
+			File.Copy(file, copy);
+		}
+		server = PictureServer.Start(port, pictures);
 		Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + port);
 	}
 
@@ -25,6 +34,7 @@ public class OnlineTests : IDisposable
 	{
 		server.Close();
 		Environment.SetEnvironmentVariable("http_proxy", null);
+		Directory.Delete(pictures, true);
 	}
 
 	// Downloads have the frames' time to finish.
@@ -43,6 +53,11 @@ public class OnlineTests : IDisposable
 		ToCategories();
 		Assert.Equal(new[] { "Space", "Flowers", "Cars" }, Categories());
 		Assert.Null(GameObject.Find("Connecting"));
+
+		// A category whose picture fails to download is left out, and the rest are laid out.
+		File.Delete(Path.Combine(pictures, "Flowers", "tile.png"));
+		ToCategories();
+		Assert.Equal(new[] { "Space", "Cars" }, Categories());
 	}
 
 	[Fact]
@@ -63,7 +78,12 @@ public class OnlineTests : IDisposable
 		Play.ToCategories("3x3", "Normal");
 		Play.Wait(5);
 		Play.Tap("Flowers");
+		// A picture that is gone by the time it is downloaded is left out.
+		for (int frame = 0; frame < 100 && GameObject.Find("Tulip") == null; frame++)
+			Engine.Frame();
+		File.Delete(Path.Combine(pictures, "Flowers", "3x3", "Daisy.png"));
 		Play.Wait(5);
+		Assert.Equal(new[] { "Tulip", "Rose" }, Engine.Objects.Where(g => g.GetComponent<Collider>() != null && g.name != "Selector" && g.name != "Solved").Select(g => g.name));
 		Assert.Equal(GameObject.Find("Rose").transform.position.x, GameObject.Find("Solved").transform.position.x);
 		Assert.Single(Play.Pictures("Solved"));
 	}

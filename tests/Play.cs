@@ -39,6 +39,13 @@ static class Play
 
 	public static void Wait(float seconds) => Commands.Wait(seconds);
 
+	// A touch for one frame at that fraction of the screen's width and height.
+	public static void TapScreen(float x, float y)
+	{
+		Engine.Tap(new Vector2(x * Screen.width, y * Screen.height));
+		Engine.Frame();
+	}
+
 	public static string Level => Engine.loadedLevel;
 
 	public static int Heard(string line) => heard.ToString().Split('\n').Count(l => l.TrimEnd() == line);
