@@ -203,7 +203,7 @@ public class GameKeeper : MonoBehaviour {
 			int jump2 = Random.Range(0,randomPos.Count-1);
 			if(jump2 != jump1){
 				Vector3 placement = (Vector3)randTable[randomPos[jump1]];
-				randTable[randomPos[jump1]] = (Vector3)randTable[randomPos[jump2]];
+				randTable[randomPos[jump1]] = randTable[randomPos[jump2]];
 				randTable[randomPos[jump2]] = placement;
 			}
 		}
@@ -244,7 +244,7 @@ public class GameKeeper : MonoBehaviour {
 			
 			if(jump2 != jump1) {
 					Vector3 placement = (Vector3)randTableTemp[randomPosTemp[jump1]];
-					randTableTemp[randomPosTemp[jump1]] = (Vector3)randTableTemp[randomPosTemp[jump2]];
+					randTableTemp[randomPosTemp[jump1]] = randTableTemp[randomPosTemp[jump2]];
 					randTableTemp[randomPosTemp[jump2]] = placement;
 					i++;
 			}			

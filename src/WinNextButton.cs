@@ -6,13 +6,13 @@ public class WinNextButton : MonoBehaviour {
 	void Update () {		
 		for(int i = 0; i < Input.touchCount; i++)
 		{
-			if(((GUIElement)guiText).HitTest(Input.GetTouch(i).position) && guiText.gameObject.activeInHierarchy)
+			if(guiText.HitTest(Input.GetTouch(i).position) && guiText.gameObject.activeInHierarchy)
 			{
 				Next();
 			}
 		}
 			
-		if(Input.GetButtonDown("Fire1") && ((GUIElement)guiText).HitTest(Input.mousePosition) && guiText.gameObject.activeInHierarchy)
+		if(Input.GetButtonDown("Fire1") && guiText.HitTest(Input.mousePosition) && guiText.gameObject.activeInHierarchy)
 		{
 			Next();
 		}
