@@ -112,9 +112,7 @@ public class CategoryLoader : MonoBehaviour {
 			}
 		}
 			
-		Texture2D newText = www.texture as Texture2D;
-			
-		newImage.renderer.material.mainTexture = newText;
+		newImage.renderer.material.mainTexture = www.texture;
 			
 		newImage.name = categoryImagesUrl.GetKey(categoryImagesUrl.Count - 1).ToString();
 

@@ -26,7 +26,7 @@ public class HolidayManager : MonoBehaviour {
 	
 	private void CreateDecor() {
 		if(toInstantinate != null){
-			GameObject decor =  Instantiate(toInstantinate) as GameObject;		   		   
+			Instantiate(toInstantinate);		   		   
 		}
 	}
 }

@@ -112,9 +112,7 @@ public class OnlinePuzzleChooser : MonoBehaviour {
 			}
 		}
 			
-		Texture2D newText = www.texture as Texture2D;
-			
-		newImage.renderer.material.mainTexture = newText;
+		newImage.renderer.material.mainTexture = www.texture;
 		newImage.renderer.material.mainTexture.name = imagesUrl.GetKey(imagesUrl.Count - 1).ToString();
 			
 		newImage.name = imagesUrl.GetKey(imagesUrl.Count - 1).ToString();
@@ -127,7 +125,7 @@ public class OnlinePuzzleChooser : MonoBehaviour {
 		// puzzle and shows the ok badge.
 		if(PlayerPrefs.GetString(GameManager.Instance.CurrentCategory.ToString() + "x" + GameManager.Instance.CurrentGameType.ToString() + "x" + GameManager.Instance.CurrentDifficulty.ToString() + "x" + GameManager.Instance.CurrentPuzzle.ToString() + "x" + newImage.renderer.material.mainTexture.name,"0").CompareTo("1") == 0)
 		{
-			GameObject okI = Instantiate(ok,new Vector3(posX,0.1f,posZ),new Quaternion(0,90,0,0)) as GameObject;
+			Instantiate(ok,new Vector3(posX,0.1f,posZ),new Quaternion(0,90,0,0));
 		}
 		
 		posX+=12;

@@ -100,7 +100,7 @@ public class PuzzleChooser : MonoBehaviour
                     GameManager.Instance.CurrentCategory.ToString()+'x'+GameManager.Instance.CurrentGameType.ToString()+'x' + GameManager.Instance.CurrentDifficulty.ToString() +'x'+ GameManager.Instance.CurrentPuzzle+'x' + tempPuzzle.renderer.material.mainTexture.name,
                     "0").CompareTo("1") == 0)
             {
-                GameObject tempOk = Instantiate(ok, new Vector3(x, 0.1f, y), new Quaternion(0f, 90f, 0f, 0f)) as GameObject;
+                Instantiate(ok, new Vector3(x, 0.1f, y), new Quaternion(0f, 90f, 0f, 0f));
 
             }
             x += 12;

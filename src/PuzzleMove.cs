@@ -42,9 +42,7 @@ public class PuzzleMove : MonoBehaviour
         {
             // Uses time since level load, so timeStart must come from the same clock. With speed 6
             // and jLength 2 a slide takes 1/3 second.
-            float temp = (Time.timeSinceLevelLoad - timeStart) * speed;
-            
-            float fracComplete = temp / jLength;
+            float fracComplete = (Time.timeSinceLevelLoad - timeStart) * speed / jLength;
 
             // Lerp clamps fracComplete to 1, so overshoot on the last frame lands exactly on
             // stopV.
