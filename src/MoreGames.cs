@@ -17,12 +17,12 @@ public class MoreGames : MonoBehaviour {
 	
 		if(Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began)
 		{
-			Reload();
+			OpenStore();
 		}
 		
 	}
 	
-	private void Reload()
+	private void OpenStore()
 	{
 		RaycastHit myRaycastHit;
 		Ray myRay = Camera.main.ScreenPointToRay (Input.mousePosition);
